@@ -134,6 +134,7 @@ namespace AssetsPackager
 
         private void setExtensions(string type, string[] exts)
         {
+            getExtensions(type);
             // Keys are copied first because assigning ExtensionsMap[key] while enumerating the
             // dictionary's own key collection would throw.
             List<string> tmp = new List<string>(ExtensionsMap.Keys);
@@ -212,10 +213,11 @@ namespace AssetsPackager
             // Expects the leading dot, as Path.GetExtension returns it: ".PNG" becomes "png".
             ext = ext.Substring(1)	;	// trim .
             ext = ext.ToLower();
+            // Goes through getExtensions so a null or stale-version map is reset before lookup; an
+            // extension in no kind falls back to "bytearray".
+            getExtensions("bytearray");
             foreach (string type in ExtensionsMap.Keys)
             {
-                // Goes through getExtensions so a stale-version map is reset before lookup; an
-                // extension in no kind falls back to "bytearray".
                 if (Array.IndexOf(getExtensions(type), ext) >= 0)
                     return type;
             }
