@@ -137,21 +137,21 @@ namespace AssetsPackager
             getExtensions(type);
             // Keys are copied first because assigning ExtensionsMap[key] while enumerating the
             // dictionary's own key collection would throw.
-            List<string> tmp = new List<string>(ExtensionsMap.Keys);
+            List<string> keys = new List<string>(ExtensionsMap.Keys);
             //去处编辑框里不正确的关键字
-            foreach (string key in tmp)
+            foreach (string key in keys)
             {
                 if (key == type) continue;
                 if (ExtensionsMap[key] == null) continue;
 
                 // Removes every extension being assigned to this kind from all other kinds, so an
                 // extension ends up in one kind only; the last kind set wins.
-                List<string> funcList = new List<string>(ExtensionsMap[key]);
+                List<string> otherExts = new List<string>(ExtensionsMap[key]);
                 foreach (string ext in exts)
                 {
-                    while (funcList.Remove(ext.ToLower())) ; //过滤重复		
+                    while (otherExts.Remove(ext.ToLower())) ; //过滤重复		
                 }
-                ExtensionsMap[key] = funcList.ToArray();
+                ExtensionsMap[key] = otherExts.ToArray();
             }
 
             // The caller's array is stored itself, so toLower lowercases it in place.
