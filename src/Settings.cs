@@ -235,8 +235,7 @@ namespace AssetsPackager
 
             ext = ext.Substring(1);
             ext = ext.ToLower();
-            int i = Array.IndexOf(getExtensions("font"), ext);
-            if (i >= 0)
+            if (Array.IndexOf(getExtensions("font"), ext) >= 0)
                 return true;
             return false;
         }
